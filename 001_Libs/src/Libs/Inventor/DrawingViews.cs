@@ -3,7 +3,6 @@ namespace Inventor
     [global::System.Runtime.InteropServices.ComImport]
     [global::System.Runtime.InteropServices.InterfaceType(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     [global::System.Runtime.InteropServices.Guid("206B59B2-22A6-11D4-B7A8-0060B0F159EF")]
-    [global::System.Runtime.InteropServices.TypeIdentifier]
     public interface DrawingViews : global::System.Collections.IEnumerable
     {
         [global::System.Runtime.InteropServices.DispId(0)]

@@ -3,7 +3,6 @@ namespace Inventor
     [global::System.Runtime.InteropServices.ComImport]
     [global::System.Runtime.InteropServices.Guid("4E27C06E-4D6A-4E53-9F84-32A0643623CF")]
     [global::System.Runtime.InteropServices.InterfaceType(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
-    [global::System.Runtime.InteropServices.TypeIdentifier]
     public interface Environment
     {
         [global::System.Runtime.InteropServices.DispId(50363911)]

@@ -3,7 +3,6 @@ namespace Inventor
     [global::System.Runtime.InteropServices.ComImport]
     [global::System.Runtime.InteropServices.Guid("2F5EC0C5-5335-4677-BB14-5621C1140D1B")]
     [global::System.Runtime.InteropServices.InterfaceType(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
-    [global::System.Runtime.InteropServices.TypeIdentifier]
     public interface EnvironmentManager
     {
         [global::System.Runtime.InteropServices.DispId(50391556)]

@@ -3,7 +3,6 @@ namespace Inventor
     [global::System.Runtime.InteropServices.ComImport]
     [global::System.Runtime.InteropServices.Guid("A7E07EA5-369D-11D6-8E02-0010B541CAA8")]
     [global::System.Runtime.InteropServices.InterfaceType(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
-    [global::System.Runtime.InteropServices.TypeIdentifier]
     public interface FlatPattern
     {
         [global::System.Runtime.InteropServices.DispId(151002625)]

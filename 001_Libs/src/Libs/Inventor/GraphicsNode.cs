@@ -6,7 +6,6 @@ namespace Inventor
     [DefaultMember("Item")]
     [global::System.Runtime.InteropServices.InterfaceType(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     [global::System.Runtime.InteropServices.Guid("58614F83-BD65-4B95-9C8B-92280B06D2F1")]
-    [global::System.Runtime.InteropServices.TypeIdentifier]
     public interface GraphicsNode : global::System.Collections.IEnumerable
     {
         [global::System.Runtime.InteropServices.DispId(50356739)]

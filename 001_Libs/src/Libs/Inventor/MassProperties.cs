@@ -3,7 +3,6 @@ namespace Inventor
     [global::System.Runtime.InteropServices.ComImport]
     [global::System.Runtime.InteropServices.Guid("2FA1D3CF-EAFF-4D47-9E13-E5B074C1565C")]
     [global::System.Runtime.InteropServices.InterfaceType(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
-    [global::System.Runtime.InteropServices.TypeIdentifier]
     public interface MassProperties
     {
         [global::System.Runtime.InteropServices.DispId(50366211)]

@@ -3,7 +3,6 @@ namespace Inventor
     [global::System.Runtime.InteropServices.ComImport]
     [global::System.Runtime.InteropServices.Guid("C45BCCBE-2E53-4C8F-B76A-E6B7815E87E4")]
     [global::System.Runtime.InteropServices.InterfaceType(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
-    [global::System.Runtime.InteropServices.TypeIdentifier]
     public interface Materials : global::System.Collections.IEnumerable
     {
         [global::System.Runtime.InteropServices.DispId(0)]

@@ -6,7 +6,6 @@ namespace Inventor
     [DefaultMember("GetMatrixData")]
     [global::System.Runtime.InteropServices.InterfaceType(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     [global::System.Runtime.InteropServices.Guid("CB69F171-558E-11D3-B793-0060B0F159EF")]
-    [global::System.Runtime.InteropServices.TypeIdentifier]
     public interface Matrix
     {
         [global::System.Runtime.InteropServices.DispId(0)]

@@ -8,7 +8,6 @@ namespace Inventor
     [ComImport]
     [Guid("6BA435DD-BBD6-11D4-8DE6-0010B541CAA8")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeIdentifier]
     public interface NameValueMap : IEnumerable
     {
         [DispId(50351108)]
