@@ -55,6 +55,44 @@ namespace iAutoSave
 
         #region AddInServer interface implementation
         /// <summary>
+        /// This method is called by Inventor when it loads the AddIn.
+        /// </summary>
+        public void Activate(Inventor.ApplicationAddInSite addInSiteObject, bool firstTime)
+        {
+            _oApp = addInSiteObject.Application;
+
+            oAppEvents = _oApp.ApplicationEvents;
+            OnSaveDocumentEvent = new ApplicationEventsSink_OnSaveDocumentEventHandler(OnSaveDocumentEventHandler);
+            oAppEvents.OnSaveDocument += OnSaveDocumentEvent;
+            OnActivateDocumentEvent = new ApplicationEventsSink_OnActivateDocumentEventHandler(OnActivateDocumentEventHandler);
+            oAppEvents.OnActivateDocument += OnActivateDocumentEvent;
+
+            //blank placeholder icons
+            imgBtn1_S = new Bitmap(16, 16);
+            imgBtn1_L = new Bitmap(32, 32);
+            object oIcon_S = null;
+            object oIcon_L = null;
+            try
+            {
+                oIcon_S = IPictureDispHost.GetIPictureDispFromPicture(imgBtn1_S);
+                oIcon_L = IPictureDispHost.GetIPictureDispFromPicture(imgBtn1_L);
+            }
+            catch { }
+
+            cmdBtn1 = _oApp.CommandManager.ControlDefinitions.AddButtonDefinition("iAutoSave", "SyteBex:iAutoSave", CommandTypesEnum.kFileOperationsCmdType, sAddInGUID, "Saves the active document", "iAutoSave", oIcon_S, oIcon_L);
+            cmdBtn1.OnExecute += new ButtonDefinitionSink_OnExecuteEventHandler(cmdBtn1_OnExecute);
+
+            if (firstTime)
+            {
+                foreach (string sRibbon in new string[] { "Part", "Assembly" })
+                {
+                    RibbonPanel oPanel = _oApp.UserInterfaceManager.Ribbons[sRibbon].RibbonTabs["id_TabTools"].RibbonPanels.Add("iAutoSave", "SyteBex:iAutoSavePanel", sAddInGUID);
+                    oPanel.CommandControls.AddButton(cmdBtn1, true);
+                }
+            }
+        }
+
+        /// <summary>
         /// When Inventor stops, it will call the Deactivate method on all AddIns it has loaded.  
         /// It is here where you should do any tear down of resources for you AddIn.
         /// </summary>
@@ -214,6 +252,8 @@ namespace iAutoSave
 
         private void OnActivateDocumentEventHandler(_Document oDocument, EventTimingEnum oTiming, NameValueMap oValueMap, out HandlingCodeEnum oHandling)
         {
+            if (oTiming == EventTimingEnum.kAfter && ((Document)oDocument).DocumentType == DocumentTypeEnum.kAssemblyDocumentObject)
+                chkAssy((AssemblyDocument)oDocument);
             oHandling = HandlingCodeEnum.kEventHandled;
         }
 
