@@ -6,10 +6,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 
 using Inventor;
-using System.Reflection;
-using System.Runtime.CompilerServices;
-using Microsoft.CSharp.RuntimeBinder;
-using Microsoft.Win32.SafeHandles;
 
 namespace iAutoSave
 {
