@@ -352,7 +352,7 @@ namespace iAutoSave
                 }
 
 
-                if (!getVAlidityHoseByTable(dLength))
+                if (!getValidityHoseByTable(dLength))
                     error = true;
                 else error = false;
 
@@ -393,7 +393,7 @@ namespace iAutoSave
             }
         }
 
-        private bool getVAlidityHoseByTable(double dL)
+        private bool getValidityHoseByTable(double dL)
         {
 
 
