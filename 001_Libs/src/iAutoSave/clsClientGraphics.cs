@@ -11,7 +11,7 @@ namespace iAutoSave
         internal void setTubeToRed(Inventor.Application oApp, ComponentOccurrence oOcc)
         {
             AssemblyDocument oDoc = (AssemblyDocument)oApp.ActiveDocument;
-            AssemblyComponentDefinition oDef = (AssemblyComponentDefinition)oDoc.ComponentDefinition;
+            AssemblyComponentDefinition oDef = oDoc.ComponentDefinition;
 
             //First check if there exists already a client-note and delete it
             try
@@ -49,7 +49,7 @@ namespace iAutoSave
         internal void deleteClientGraphics(Inventor.Application oApp, ComponentOccurrence oOcc)
         {
             AssemblyDocument oDoc = (AssemblyDocument)oApp.ActiveDocument;
-            AssemblyComponentDefinition oDef = (AssemblyComponentDefinition)oDoc.ComponentDefinition;
+            AssemblyComponentDefinition oDef = oDoc.ComponentDefinition;
 
 
             try

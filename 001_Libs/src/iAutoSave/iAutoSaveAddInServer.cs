@@ -138,7 +138,6 @@ namespace iAutoSave
             }
             else
             {
-                sAttSet = "";
                 sAttSet = chkAttSet(_oApp.ActiveDocument);
 
                 _oApp.ActiveDocument.Save();
@@ -316,7 +315,7 @@ namespace iAutoSave
             double dLength = 0;
             try
             {
-                Property oProp = (Property)oD.PropertySets[4]["MMRefL"];
+                Property oProp = oD.PropertySets[4]["MMRefL"];
                 if (oProp.Value.ToString().Trim() == "")
                 {
                     error = true;
@@ -384,8 +383,7 @@ namespace iAutoSave
             {
                 string p = oPS[sPropName].Value.ToString().Replace("mm", "");
 
-                double v = Convert.ToDouble(p);
-                return v;
+                return Convert.ToDouble(p);
             }
             catch
             {
